@@ -40,7 +40,7 @@ public class SplashStartSceneScreen : MonoBehaviour
             {
                 time = 0;
                 img.SetActive(true);
-                StartCoroutine(White());
+                StartCoroutine(Black());
                 startTimer = false;
             }
         }
@@ -60,7 +60,7 @@ public class SplashStartSceneScreen : MonoBehaviour
     /// Raises black alpha by 0.02 per frame, so full cover takes about 50 frames. Two seconds after
     /// that, loadScene loads.
     /// </summary>
-    IEnumerator White()
+    IEnumerator Black()
     {
         while (img.GetComponent<Image>().color.a < 1)
         {
